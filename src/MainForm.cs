@@ -124,7 +124,7 @@ namespace ReadRAM
             {
                 DbCom dbCom = new DbCom(txtCom.Text, txtIp.Text, txtPort.Text, txtCtlAddr.Text, cmbBaud.Text,
                     txtWaitingDelay.Text, SelectedCtl.ChRecSize.ToString(), txtOutputFile.Text, txtProtocol.Text);
-                dbCom.ExePath = Path.Combine(Application.StartupPath, "DBCom.exe");
+                dbCom.ExePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBCom.exe");
                 return dbCom;
             }
             catch (ArgumentException ex)
