@@ -122,7 +122,9 @@ namespace ReadRAM
             }
             try
             {
-                DbCom dbCom = new DbCom(txtCom.Text, txtIp.Text, txtPort.Text, txtCtlAddr.Text, cmbBaud.Text,
+                // Without an IP address the TCP link is left empty, port included.
+                string port = txtIp.Text.Trim() == "" ? "" : txtPort.Text;
+                DbCom dbCom = new DbCom(txtCom.Text, txtIp.Text, port, txtCtlAddr.Text, cmbBaud.Text,
                     txtWaitingDelay.Text, SelectedCtl.ChRecSize.ToString(), txtOutputFile.Text, txtProtocol.Text);
                 dbCom.ExePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBCom.exe");
                 return dbCom;

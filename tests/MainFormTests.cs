@@ -42,13 +42,14 @@ namespace ReadRAM.Tests
             form.txtFirstCh.Text = "2183";
             form.txtTotalCh.Text = "3";
             form.txtCom.Text = "1";
+            form.txtPort.Text = "4001";
             form.btnRead.PerformClick();
 
             Func<int, int, string> record = (page, address) => page + " " + address.ToString("X4") + " "
                 + string.Concat(ram.Skip(page * 65536 + address).Take(15).Select(b => b.ToString("X2")));
             Assert.Equal(new[] { record(1, 0x7FDA), record(1, 0x7FE9), record(2, 0) },
                 WaitForLines("output.txt", 3).OrderBy(line => line));
-            Assert.Equal(2, File.ReadAllLines("CmdLine.txt").Count(line => line.StartsWith("-com=1")));
+            Assert.Equal(2, File.ReadAllLines("CmdLine.txt").Count(line => line.StartsWith("-com=1  -speed=")));
             form.Close();
         }
 
