@@ -175,8 +175,8 @@ namespace ReadRAM
                         {
                             if (s[i].Length >= 1 && s[i].Length <= 3)
                             {       
-                                    int ti = Convert.ToInt32(s[i]);
-                                    if (ti >= 0 && ti <= 255)
+                                    int ti;
+                                    if (int.TryParse(s[i], out ti) && ti >= 0 && ti <= 255)
                                     {
                                         ss[i] = ti.ToString();                                        
                                     }

@@ -130,10 +130,9 @@ namespace ReadRAM
             if (IsAllDigits(num))
             {
                 OK = true;
-                // Digits-only input can still overflow Int32 here, e.g. an 11-digit value makes
-                // Convert throw instead of returning false.
-                int numInt = Convert.ToInt32(num);
-                if (numInt < min || numInt > max)
+                // A value too large for Int32 fails like any other value out of range.
+                int numInt;
+                if (!int.TryParse(num, out numInt) || numInt < min || numInt > max)
                 {
                     OK = false;
                 }

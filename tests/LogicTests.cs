@@ -65,6 +65,7 @@ namespace ReadRAM.Tests
             Assert.Equal("-tcp=127.0.0.1  -port=4001  -speed=  -timeoutdelay=1500  -waitingdelay=300  -controlleraddress=1"
                 + "  -page=1  -firstaddress=0000  -records=1  -recordsize=1  -outputfile=ComCheck.txt  -silent=1", check);
             Assert.Equal(read + "\n\n" + check + "\n\n", File.ReadAllText("CmdLine.txt"));
+            Assert.Equal("err", new DbCom("", "127.0a.0.1", "4001", "1", "", "300", "15", "out.txt", "40").IP);
         }
 
         [Fact]

@@ -76,10 +76,14 @@ namespace ReadRAM.Tests
             form.txtTotalCh.Text = "2";
             form.btnRead.PerformClick();
             form.txtTotalCh.Text = "1";
+            form.txtIp.Text = "127.0.0.1";
+            form.txtPort.Text = "99999999999";
+            form.btnComCheck.PerformClick();
+            form.txtPort.Text = "4001";
             form.txtProtocol.Text = "4G";
             form.btnComCheck.PerformClick();
             Assert.Equal(new[] { "COM port: a number from 1 to 256.", "Cardholders: the range must lie inside 1..32760.",
-                "Protocol: Error! Not HEX.", "" }, form.txtLog.Lines);
+                "TCP port: a number from 1 to 65535.", "Protocol: Error! Not HEX.", "" }, form.txtLog.Lines);
             Assert.False(File.Exists("CmdLine.txt"));
             form.Close();
         }
