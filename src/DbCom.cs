@@ -271,11 +271,11 @@ namespace ReadRAM
             char[] chs = str.ToUpper().ToCharArray();
             foreach (char ch in chs)
             {
-                if (!char.IsDigit(ch))
+                if (ch < '0' || ch > '9')
                 {
                     strToCompare = ch.ToString();
-                    resultLetters = string.Compare(strToCompare, "A");
-                    resultNumbers = string.Compare("F", strToCompare);
+                    resultLetters = string.CompareOrdinal(strToCompare, "A");
+                    resultNumbers = string.CompareOrdinal("F", strToCompare);
                     if (resultLetters < 0 || resultNumbers < 0)
                     {
                         result = false;
@@ -294,7 +294,7 @@ namespace ReadRAM
             char[] chs = str.ToCharArray();
             foreach (char ch in chs)
             {
-                    if (!char.IsDigit(ch))
+                    if (ch < '0' || ch > '9')
                     {
                         result = false;
                         break;

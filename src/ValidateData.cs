@@ -154,8 +154,7 @@ namespace ReadRAM
             {
                 foreach (char c in data)
                 {
-                    // char.IsDigit also accepts non-ASCII Unicode digits, not just '0' to '9'.
-                    if (!char.IsDigit(c))
+                    if (c < '0' || c > '9')
                     {
                         OK = false;
                         break;
@@ -191,7 +190,7 @@ namespace ReadRAM
         }
 
         /// <summary>
-        /// Culture string comparison bounds each non-digit between "A" and "F" after upper-casing;
+        /// Ordinal string comparison bounds each non-digit between "A" and "F" after upper-casing;
         /// an empty string returns true.
         /// </summary>
         public bool IsAllHex(string str)
@@ -203,11 +202,11 @@ namespace ReadRAM
             char[] chs = str.ToUpper().ToCharArray();
             foreach (char ch in chs)
             {
-            if (!char.IsDigit(ch))
+            if (ch < '0' || ch > '9')
                 {
                 strToCompare = ch.ToString();
-                resultLetters = string.Compare(strToCompare, "A");
-                resultNumbers = string.Compare("F", strToCompare);
+                resultLetters = string.CompareOrdinal(strToCompare, "A");
+                resultNumbers = string.CompareOrdinal("F", strToCompare);
                     if (resultLetters < 0 || resultNumbers < 0)
                     {
                         result = false;
