@@ -50,13 +50,15 @@ namespace ReadRAM
             {
                 try
                 {
-                    Process p = new Process();
-                    p.EnableRaisingEvents = false;
-                    p.StartInfo.FileName = ExePath;
-                    p.StartInfo.Arguments = CmdParams;
-                    // Does not wait for the process to exit, so "OK" only means it started.
-                    p.Start();
-                    Result = "OK";
+                    using (Process p = new Process())
+                    {
+                        p.EnableRaisingEvents = false;
+                        p.StartInfo.FileName = ExePath;
+                        p.StartInfo.Arguments = CmdParams;
+                        // Does not wait for the process to exit, so "OK" only means it started.
+                        p.Start();
+                        Result = "OK";
+                    }
                 }
                 catch (Exception extp)
                 {   

@@ -36,9 +36,8 @@ namespace ReadRAM
 
                 foreach (XElement el in xDoc.Root.Elements("Entry"))
                 {
-                    // Adds to the existing dictionary, so a second Read or a repeated key throws
-                    // on the duplicate.
-                    DictSettings.Add((string)el.Attribute("Key"), (string)el.Attribute("Value"));
+                    // A second Read or a repeated key overwrites the earlier value.
+                    DictSettings[(string)el.Attribute("Key")] = (string)el.Attribute("Value");
                 }
             }
             return (DictSettings);
