@@ -57,17 +57,18 @@ namespace DBCom
             return opts.TryGetValue(key, out value) ? value : "";
         }
 
-        // The jobs of one read run at the same time: wait while another instance holds the file.
+        // The jobs of one read run at the same time. Mono keeps no FileShare between processes, so
+        // the instances take turns through a lock file beside the output file.
         static void Append(string file, string text)
         {
             for (int attempt = 0; ; attempt++)
             {
                 try
                 {
-                    using (var stream = new FileStream(file, FileMode.Append, FileAccess.Write, FileShare.None))
-                    using (var writer = new StreamWriter(stream))
+                    using (new FileStream(file + ".lock", FileMode.CreateNew))
                     {
-                        writer.Write(text);
+                        try { File.AppendAllText(file, text); }
+                        finally { File.Delete(file + ".lock"); }
                     }
                     return;
                 }
