@@ -13,7 +13,7 @@ namespace ReadRAM
         protected int _chFirstPage;
         protected int _chTotalPages;
         protected int _chMaxPerPage;
-        protected string _chFirsrAddrMain;
+        protected string _chFirstAddrMain;
         protected int _chRecordSize;
         protected int _topCh;
         protected int _firstCh;
@@ -27,13 +27,13 @@ namespace ReadRAM
         protected List<string> _lstJobFirstAddr;
         protected List<string> _lstJobRecords;
         
-        public Ctl(string ctlName, int chFirstPage, int chTotalPages, int chMaxPerPage, string chFirsrAddrMain, int chRecordSize)
+        public Ctl(string ctlName, int chFirstPage, int chTotalPages, int chMaxPerPage, string chFirstAddrMain, int chRecordSize)
         {
             _ctlName = ctlName;
             _chFirstPage = chFirstPage;
             _chTotalPages = chTotalPages;
             _chMaxPerPage = chMaxPerPage;
-            _chFirsrAddrMain = chFirsrAddrMain;
+            _chFirstAddrMain = chFirstAddrMain;
             _chRecordSize = chRecordSize;
             // Highest record number the model holds, e.g. 15 pages of 2184 gives 32760.
             _topCh = chTotalPages * chMaxPerPage;
