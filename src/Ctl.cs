@@ -128,7 +128,7 @@ namespace ReadRAM
             lstPageStartRecords.Clear();
             lstRelevantPages = new List<int>();
             lstRelevantPages.Clear();
-            int y, currentPage;
+            int y;
             int readTotal = 0;
 
             int firstChS = firstCh;
