@@ -65,11 +65,10 @@ namespace DBCom
             {
                 try
                 {
-                    using (new FileStream(file + ".lock", FileMode.CreateNew))
-                    {
-                        try { File.AppendAllText(file, text); }
-                        finally { File.Delete(file + ".lock"); }
-                    }
+                    // CreateNew fails while another instance holds the lock file.
+                    new FileStream(file + ".lock", FileMode.CreateNew).Dispose();
+                    try { File.AppendAllText(file, text); }
+                    finally { File.Delete(file + ".lock"); }
                     return;
                 }
                 catch (IOException) when (attempt < 200)
